@@ -62,7 +62,7 @@ public class HighscorePHP : MonoBehaviour
     //MD5 hashing
     public string Md5Sum(string input)
     {
-        MD5 md5 = MD5.Create();
+        using MD5 md5 = MD5.Create();
         byte[] inputBytes = Encoding.ASCII.GetBytes(input);
         byte[] hash = md5.ComputeHash(inputBytes);
         StringBuilder sb = new StringBuilder();
